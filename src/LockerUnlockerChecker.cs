@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LockerUnlockerChecker : MonoBehaviour {
+
+	public GameObject[] alLLocksForModeOne, allLocksForModeTwo;
+}

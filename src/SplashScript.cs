@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SplashScript : MonoBehaviour {
+
+	public static bool isMenuShown;
+}

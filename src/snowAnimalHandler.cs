@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class snowAnimalHandler : MonoBehaviour {
+
+	public GameObject[] animals;
+}

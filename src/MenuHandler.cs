@@ -36,7 +36,7 @@ public class MenuHandler : MonoBehaviour {
 	}
 	void Awake(){
 		// Picks a skybox at random each time the menu scene loads.
-		RenderSettings.skybox = allSkyBox [Random.Range (0, allSkyBox.Length-1)];
+		RenderSettings.skybox = allSkyBox [Random.Range (0, allSkyBox.Length)];
 		// Clears any win message left from the last level.
 		PlayerPrefs.SetString ("WinningMassage", string.Empty);
 		float GetSoundValue=PlayerPrefs.GetFloat ("SoundValue",1.0f);

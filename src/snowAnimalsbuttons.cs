@@ -60,5 +60,6 @@ public class snowAnimalsbuttons : MonoBehaviour {
     }
     void ShowIntersertialAdds()
     {
+        AdMob.showInterstital();
     }
 }

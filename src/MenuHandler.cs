@@ -327,10 +327,12 @@ public class MenuHandler : MonoBehaviour {
 	}
 		IEnumerator ShowUnityAdds()
 		{
-			// Polls once per frame until an ad is ready, then shows it.
+			// Polls once per frame until an ad is ready, then shows it; stops once the exit dialog is closed.
 			while(!Advertisement.IsReady())
 			{
 				yield return null;
+				if(!ExitDialogPanel.activeInHierarchy)
+					yield break;
 			}
 			Advertisement.Show ();
 		}

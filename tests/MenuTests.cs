@@ -100,7 +100,13 @@ public class MenuTests {
 	[Fact]
 	public void ExitDialogShowsAnAdThenRestartsOrQuits () {
 		Host.Frame ();
+		menu.Exit ();
+		menu.RestartApp ();
+		menu.Exit ();
+		Host.Press (KeyCode.Escape);
 		Advertisement.ready = true;
+		Host.Frame ();
+		Assert.DoesNotContain ("Unity ad shown", Host.log);
 		menu.Exit ();
 		Assert.True (menu.ExitDialogPanel.activeInHierarchy);
 		Assert.False (menu.MainMenuButtonPanel.activeInHierarchy);

@@ -39,35 +39,35 @@ public class MenuHandler : MonoBehaviour {
 		RenderSettings.skybox = allSkyBox [Random.Range (0, allSkyBox.Length)];
 		// Clears any win message left from the last level.
 		PlayerPrefs.SetString ("WinningMassage", string.Empty);
-		float GetSoundValue=PlayerPrefs.GetFloat ("SoundValue",1.0f);
-		float GetMusicValue=PlayerPrefs.GetFloat ("MusicValue",1.0f);
-		string GetIsTilt= PlayerPrefs.GetString("isTiltOn","False");
+		float soundValue=PlayerPrefs.GetFloat ("SoundValue",1.0f);
+		float musicValue=PlayerPrefs.GetFloat ("MusicValue",1.0f);
+		string isTiltOn= PlayerPrefs.GetString("isTiltOn","False");
 
 		// Buttons are only switched for exact 1 or 0; the listener volume below is set from the
 		// stored value either way.
-		if(GetSoundValue==1.0f)
+		if(soundValue==1.0f)
 		{
 			SoundOnBtn.SetActive(true);
 			SoundOffBtn.SetActive(false);
 			AudioListener.volume =1.0f;
 		}
-		else if(GetSoundValue==0.0f)
+		else if(soundValue==0.0f)
 		{
 			SoundOnBtn.SetActive(false);
 			SoundOffBtn.SetActive(true);
 			AudioListener.volume =0.0f;
 		}
-		if (GetMusicValue==1.0f) {
+		if (musicValue==1.0f) {
 			MusicOnBtn.SetActive(true);
 			MusicOffBtn.SetActive(false);
 		}
-		if (GetMusicValue==0.0f) {
+		if (musicValue==0.0f) {
 			MusicOnBtn.SetActive(false);
 			MusicOffBtn.SetActive(true);
 		}
-		AudioListener.volume = GetSoundValue;
+		AudioListener.volume = soundValue;
 		// Music plays at half the stored value: a stored 1 gives 0.5, the same level MusicOf sets.
-		myAudioSource.GetComponent<AudioSource> ().volume = GetMusicValue - 0.5f;
+		myAudioSource.GetComponent<AudioSource> ().volume = musicValue - 0.5f;
 	}
 
 	// Use this for initialization

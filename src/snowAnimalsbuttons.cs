@@ -8,10 +8,10 @@ public class snowAnimalsbuttons : MonoBehaviour {
     /// <summary>
     /// Static, so every button shares one index; each button's Start resets it.
     /// </summary>
-    static int x=0;
+    static int shownAnimal=0;
     // Use this for initialization
     void Start () {
-        x=0;
+        shownAnimal=0;
         // Needs an object named Handler with snowAnimalHandler and MenuSoundss.
         lvlHandler = GameObject.Find("Handler");
         myAnimals = lvlHandler.GetComponent<snowAnimalHandler>().animals;
@@ -31,11 +31,11 @@ public class snowAnimalsbuttons : MonoBehaviour {
 		soundObj.PlayButtonSound ();
         if (name =="btnNext")
         {
-            myAnimals[x].SetActive(false);
-            x++;
+            myAnimals[shownAnimal].SetActive(false);
+            shownAnimal++;
             // Cycles 0, 1, 0, so only the first two animals are shown.
-            x %= 2;
-            myAnimals[x].SetActive(true);
+            shownAnimal %= 2;
+            myAnimals[shownAnimal].SetActive(true);
         }
         else if (name== "btnBack")
         {
@@ -45,7 +45,7 @@ public class snowAnimalsbuttons : MonoBehaviour {
         else if (name == "btnHuntStart")
         {
             // Stored as 5 or 6.
-            PlayerPrefs.SetInt("SelectedAnimal",x+5);
+            PlayerPrefs.SetInt("SelectedAnimal",shownAnimal+5);
             ShowIntersertialAdds();
             spLoading.SetActive(true);
             // Shows the loading panel for one second before loading.

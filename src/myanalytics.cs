@@ -6,7 +6,7 @@ public class myanalytics : MonoBehaviour {
 	void Start () {
 
 		// Logs the level two seconds after the scene starts.
-		Invoke ("Googl",2.0f);
+		Invoke ("LogPlayingLevel",2.0f);
 	}
 	
 	// Update is called once per frame
@@ -14,7 +14,7 @@ public class myanalytics : MonoBehaviour {
 	
 	}
 
-	void Googl(){
+	void LogPlayingLevel(){
 		
 		// Reads the level saved by the menu's StartHunt.
 		int index = PlayerPrefs.GetInt ("SelectedLevel", 1);
